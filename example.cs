@@ -15,6 +15,6 @@ foreach (int stacks in new[] { 0, 4, 1, 1 })
 {
     bandit.buffs[RoR2Content.Buffs.BanditSkull] = stacks;
     plugin.SendMessage("LateUpdate");
-    Console.WriteLine($"{stacks} stacks at {slider.Shown}: revolver {gun.localScale.x}, muzzle {muzzle.localScale.x}");
+    Console.WriteLine($"{stacks} stacks at {slider.entry.Value}x: revolver {gun.localScale.x}, muzzle {muzzle.localScale.x}");
     if (stacks == 1) slider.entry.Value = 1f;
 }

@@ -31,6 +31,7 @@ namespace Desperadoer
         /// </summary>
         private void LateUpdate()
         {
+            foreach (var dead in new List<CharacterBody>(guns.Keys)) if (!dead) guns.Remove(dead);
             foreach (CharacterBody b in CharacterBody.readOnlyInstancesList)
             {
                 if (!b || b.baseNameToken != "BANDIT2_BODY_NAME") continue;

@@ -95,7 +95,6 @@ namespace RiskOfOptions.Options
     {
         public ConfigEntry<float> entry = entry;
         public SliderConfig config = config;
-        public string Shown => string.Format(config.FormatString, entry.Value);
     }
 }
 namespace RiskOfOptions.OptionConfigs
