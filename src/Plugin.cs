@@ -31,7 +31,7 @@ namespace Desperadoer
         /// </summary>
         private void LateUpdate()
         {
-            foreach (var dead in new List<CharacterBody>(guns.Keys)) if (!dead) guns.Remove(dead);
+            foreach (var body in new List<CharacterBody>(guns.Keys)) if (!body) guns.Remove(body);
             foreach (CharacterBody b in CharacterBody.readOnlyInstancesList)
             {
                 if (!b || b.baseNameToken != "BANDIT2_BODY_NAME") continue;
